@@ -1,0 +1,167 @@
+using System;
+using System.Configuration;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRASATECConsoleMU;
+using DRASATECConsoleUI;
+using UpdateBaseConsole;
+using UpdateBaseUI;
+
+namespace DRASATEC
+{
+    public partial class fmFake : FmBaseUi
+    {
+        private readonly Control s_parentControl;
+
+        private string addressWEBserverValue;
+
+        private string loginWEBserverValue;
+        private string passwordWEBserverValue;
+        private string pakagesenderValue;
+
+        public fmFake()
+        {
+
+            #region Объявление компонентов
+            labelHeadGrid.Text = "ЕГИССО. Реестр обмена";
+            Update = new Update();
+            Assembly = Assembly.GetExecutingAssembly();
+            // Takes the first control of a new parameter template form so it can be placed into
+            // the extra tab. The lookups below find its text boxes by name.
+            s_parentControl = new fmTemplateParam().Controls[0];
+            TabPage tab= new TabPage { Text = "Дополнительная" , BorderStyle= BorderStyle.FixedSingle};
+            tab.Controls.Add(s_parentControl);
+
+            // Only the status column is sortable and filterable. FieldStorage names must match the
+            // field names of the batch data.
+            columnsService.AddColumn(new DescriptionColumn { Caption = "Статус", FieldStorage = "status", IsAddColumn = true, IsSortingColumn = true,IsFilter=true});
+            columnsService.AddColumn(new DescriptionColumn { Caption = "Период С", FieldStorage = "dperiod_from", IsAddColumn = true });
+            columnsService.AddColumn(new DescriptionColumn { Caption = "Период ПО", FieldStorage = "dperiod_to", IsAddColumn = true });
+            columnsService.AddColumn(new DescriptionColumn { Caption = "Количество", FieldStorage = "NCNT_IN", IsAddColumn = true });
+            columnsService.AddColumn(new DescriptionColumn { Caption = "Сумма", FieldStorage = "NSUM_IN", IsAddColumn = true });
+            columnsService.AddColumn(new DescriptionColumn { Caption = "Дата выгрузки", FieldStorage = "dDATEEXPORT", IsAddColumn = true });
+            // Call this only after every column has been registered above.
+            AddColumns();
+
+            
+            SFParam.Closed += SfParamOnClosed;
+            SFParam.Shown += SfParamOnShown;
+            SFParam.mainTabControl.TabPages.Add(tab);
+
+            // Runs after the extra tab is attached, so the configured values fill the controls and
+            // the shared context before the parameter dialog is first shown.
+            InitParamForm();
+
+
+            #endregion
+        }
+
+        private void SfParamOnShown(object sender, EventArgs e)
+        {
+     
+        }
+
+
+        /// <summary>
+        /// Values are saved only when the dialog closes with OK. Any other result leaves the
+        /// context and the config file unchanged.
+        /// </summary>
+        private void SfParamOnClosed(object sender, EventArgs e)
+        {
+            if (((fmParameters)sender).DialogResult == DialogResult.OK)
+            {
+                // Find(...)[0] throws if a control with that name is missing from the template, so
+                // these names must match the template.
+                string address = ((TextBox)s_parentControl.Controls.Find("addressTextBox", true)[0]).Text;
+                string login = ((TextBox)s_parentControl.Controls.Find("loginTextBox", true)[0]).Text;
+                string password = ((TextBox)s_parentControl.Controls.Find("passwordTextBox", true)[0]).Text;
+                string pakagesender = ((TextBox)s_parentControl.Controls.Find("pakagesenderTextBox", true)[0]).Text;
+                // The flag is kept as the text "true" or "false" because appSettings holds
+                // strings. InitParamForm reads it back by comparing with "true".
+                string loging = ((CheckBox)s_parentControl.Controls.Find("logingCheckBox", true)[0]).Checked ? "true" : "false";
+                string logingFolder = ((TextBox)s_parentControl.Controls.Find("logingFolderTextBox", true)[0]).Text;
+
+                ContextService.SetValue("addressWEBserver", address); 
+                ContextService.SetValue("loginWEBserver", login);
+                ContextService.SetValue("passwordWEBserver", password);
+                ContextService.SetValue("pakagesender", pakagesender);
+                ContextService.SetValue("loging", loging=="true");
+                ContextService.SetValue("logingFolder", logingFolder);
+
+                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                var settings = config.AppSettings.Settings;
+                // Each key is updated if present and added otherwise, so a config file without the
+                // key still gets it on first save.
+                if (settings.AllKeys.Any(t => t == "addressWEBserver"))
+                    settings["addressWEBserver"].Value=address;
+                else
+                    settings.Add(new KeyValueConfigurationElement("addressWEBserver", address));
+
+
+                if (settings.AllKeys.Any(t => t == "loginWEBserver"))
+                    settings["loginWEBserver"].Value = login;
+                else
+                    settings.Add(new KeyValueConfigurationElement("loginWEBserver", login));
+
+                if (settings.AllKeys.Any(t => t == "passwordWEBserver"))
+                    settings["passwordWEBserver"].Value= password;
+                else
+                    settings.Add(new KeyValueConfigurationElement("passwordWEBserver", password));
+                if (settings.AllKeys.Any(t => t == "pakagesender"))
+                    settings["pakagesender"].Value = pakagesender;
+                else
+                    settings.Add(new KeyValueConfigurationElement("pakagesender", pakagesender));
+
+                if (settings.AllKeys.Any(t => t == "loging"))
+                    settings["loging"].Value = loging;
+                else
+                    settings.Add(new KeyValueConfigurationElement("loging", loging));
+                if (settings.AllKeys.Any(t => t == "logingFolder"))
+                    settings["logingFolder"].Value = logingFolder;
+                else
+                    settings.Add(new KeyValueConfigurationElement("logingFolder", logingFolder));
+                var appSettingsSection = config.AppSettings;
+                // The appSettings section, which includes the password, is encrypted with the
+                // Windows data protection provider before saving. A section that is already
+                // protected is left as it is.
+                if (!appSettingsSection.SectionInformation.IsProtected)
+                    appSettingsSection.SectionInformation.ProtectSection("DataProtectionConfigurationProvider");
+                config.Save(ConfigurationSaveMode.Modified);
+                // Refreshing makes later ConfigurationManager.AppSettings reads see the saved
+                // values instead of the cached ones.
+                ConfigurationManager.RefreshSection("appSettings");
+            }
+        }
+
+        /// <summary>
+        /// Loads the saved settings into the tab controls and the shared context. A missing key
+        /// gives null text and an unchecked logging box.
+        /// </summary>
+        private void InitParamForm()
+        {
+            string address = ConfigurationManager.AppSettings["addressWEBserver"];
+            ((TextBox)s_parentControl.Controls.Find("addressTextBox", true)[0]).Text = address;
+            ContextService.SetValue("addressWEBserver", address);
+
+            string login = ConfigurationManager.AppSettings["loginWEBserver"];
+            ((TextBox)s_parentControl.Controls.Find("loginTextBox", true)[0]).Text = login;
+            ContextService.SetValue("loginWEBserver", login);
+
+            string password = ConfigurationManager.AppSettings["passwordWEBserver"];
+            ((TextBox)s_parentControl.Controls.Find("passwordTextBox", true)[0]).Text = password;
+            ContextService.SetValue("passwordWEBserver", password);
+            string pakagesender = ConfigurationManager.AppSettings["pakagesender"];
+            ((TextBox)s_parentControl.Controls.Find("pakagesenderTextBox", true)[0]).Text = pakagesender;
+            ContextService.SetValue("pakagesender", pakagesender);
+
+            string loging = ConfigurationManager.AppSettings["loging"];
+            ((CheckBox)s_parentControl.Controls.Find("logingCheckBox", true)[0]).Checked = (loging == "true");
+            ContextService.SetValue("loging", loging == "true");
+            string logingFolder = ConfigurationManager.AppSettings["logingFolder"];
+            ((TextBox)s_parentControl.Controls.Find("logingFolderTextBox", true)[0]).Text = logingFolder;
+            ContextService.SetValue("logingFolder", logingFolder);
+
+        }
+    }
+}
