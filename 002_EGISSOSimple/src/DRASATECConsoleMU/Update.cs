@@ -105,10 +105,10 @@ namespace DRASATECConsoleMU
         public override void Start(List<long> listIdent)
         {
 
-            // Busy is always paired with Free at the end. Both catch blocks swallow exceptions, so
-            // execution always reaches the Free event.
-            OnStateWorkerChange(new StateEventArgs(State.Busy));
-            OnInformationChanged(new InformationEventArgs("Начало загрузки", TypeResult.Information, 0));
+            // Procesising is always paired with Waiting at the end. Both catch blocks swallow exceptions, so
+            // execution always reaches the Waiting event.
+            OnStateWorkerChange(new StateEventArgs(State.Procesising));
+            OnInformationChanged(new InformationEventArgs("Начало загрузки", TypeResult.Ok, 0));
 
             try
             {
@@ -138,14 +138,14 @@ namespace DRASATECConsoleMU
                 foreach (var ident in listIdent)
                 {
 
-                    OnInformationChanged(new InformationEventArgs("Начало загрузки.", TypeResult.Information, ident));
+                    OnInformationChanged(new InformationEventArgs("Начало загрузки.", TypeResult.Ok, ident));
                     try
                     {
                         cAssigmentReqPack param = new cAssigmentReqPackLoader(conn).GetData(ident);
                         
          
                        
-                        OnInformationChanged(new InformationEventArgs("Данные из модуля ЕГИССО, загружены!", TypeResult.Information, ident));
+                        OnInformationChanged(new InformationEventArgs("Данные из модуля ЕГИССО, загружены!", TypeResult.Ok, ident));
                         string soapRequestStr=new EGISSO.Request().CreatRequest("LOGIN_PLACEHOLDER", "PASSWORD_PLACEHOLDER", param);
 
                          // A true result aborts this package through the catch below. The SOAP
@@ -157,7 +157,7 @@ namespace DRASATECConsoleMU
                         // elements[0] throws there. That exception is reported by the per-package
                         // catch.
                         if (param != null && param.p11_assignpkg != null && param.p11_assignpkg.elements != null && param.p11_assignpkg.elements.Count() < 1)
-                            OnInformationChanged(new InformationEventArgs("Данные отсутствуют!", TypeResult.Information, ident));
+                            OnInformationChanged(new InformationEventArgs("Данные отсутствуют!", TypeResult.Ok, ident));
                         else
                         {
                             using (CustomWebClient upload = new CustomWebClient())
@@ -180,14 +180,14 @@ namespace DRASATECConsoleMU
                                     // differ only by their prefix, so repeated sends within the
                                     // same second overwrite each other.
                                     File.WriteAllText(string.Format(@"{1}\Запрос {2} {0}", DateTime.Now.ToString().Replace(':', '.'), (string)ContextService.GetValue("logingFolder"), OSZcode), soapRequestStr);
-                                    OnInformationChanged(new InformationEventArgs("Файл лога Запроса, сохранен", TypeResult.Information, ident));
+                                    OnInformationChanged(new InformationEventArgs("Файл лога Запроса, сохранен", TypeResult.Ok, ident));
                                 }
                                 string result = upload.UploadString((string)ContextService.GetValue("addressWEBserver"), soapRequestStr);
 
                                 if (loging)
                                 {
                                     File.WriteAllText(string.Format(@"{1}\Ответ {2} {0}", DateTime.Now.ToString().Replace(':', '.'), (string)ContextService.GetValue("logingFolder"), OSZcode), result);
-                                    OnInformationChanged(new InformationEventArgs("Файл лога Ответа, сохранен", TypeResult.Information, ident));
+                                    OnInformationChanged(new InformationEventArgs("Файл лога Ответа, сохранен", TypeResult.Ok, ident));
                                 }
 
                                 EGISSOSimple.ParseResponse parse = new EGISSOSimple.ParseResponse();
@@ -272,7 +272,7 @@ namespace DRASATECConsoleMU
                         }
                         // This message is also sent when the package had no data or when response
                         // items reported errors. Only an exception skips it.
-                        OnInformationChanged(new InformationEventArgs("Загрузка завершена успешно.", TypeResult.Result, ident));
+                        OnInformationChanged(new InformationEventArgs("Загрузка завершена успешно.", TypeResult.End, ident));
                     }
                     catch (Exception ex)
                     {
@@ -289,8 +289,8 @@ namespace DRASATECConsoleMU
 
 
 
-            OnInformationChanged(new InformationEventArgs("Окончание загрузки", TypeResult.Result, 0));
-            OnStateWorkerChange(new StateEventArgs(State.Free));
+            OnInformationChanged(new InformationEventArgs("Окончание загрузки", TypeResult.End, 0));
+            OnStateWorkerChange(new StateEventArgs(State.Waiting));
         }
     }
 
