@@ -1,0 +1,10 @@
+#!/usr/bin/env bash
+# Builds the program and the tests, then runs the tests under Mono and Xvfb.
+# The ERP database stand-in must be running (stubs/erp-db/start.sh).
+set -e
+cd "$(dirname "$0")/.."
+dotnet build tests/DRASATEC.Tests.csproj -c Release -nologo -v q
+export LANG=ru_RU.UTF-8 MONO_IOMAP=all MONO_REGISTRY_PATH="$PWD/stubs/WindowsHost/registry"
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/bin/Release/net48/DRASATEC.Tests.dll "$@"
