@@ -112,7 +112,7 @@ namespace DRASATECConsoleMU
 
             try
             {
-                if (ContextService.GetValue("loginWEBserver") == null) throw new Exception("Не указан параметр \"Адрес WEB сервиса\"");
+                if (ContextService.GetValue("addressWEBserver") == null) throw new Exception("Не указан параметр \"Адрес WEB сервиса\"");
                 if (ContextService.GetValue("loginWEBserver") == null) throw new Exception("Не указан параметр \"Логин WEB сервиса\"");
                 if (ContextService.GetValue("passwordWEBserver") == null) throw new Exception("Не указан параметр \"Пароль WEB сервиса\"");
                 if (ContextService.GetValue("pakagesender") == null) throw new Exception("Не указан параметр \"Отправитель пакетов\"");
@@ -146,7 +146,7 @@ namespace DRASATECConsoleMU
          
                        
                         OnInformationChanged(new InformationEventArgs("Данные из модуля ЕГИССО, загружены!", TypeResult.Ok, ident));
-                        string soapRequestStr=new EGISSO.Request().CreatRequest("LOGIN_PLACEHOLDER", "PASSWORD_PLACEHOLDER", param);
+                        string soapRequestStr=new EGISSO.Request().CreatRequest((string)ContextService.GetValue("loginWEBserver"), (string)ContextService.GetValue("passwordWEBserver"), param);
 
                          // A true result aborts this package through the catch below. The SOAP
                          // request has already been built at this point but is never sent.
