@@ -4,7 +4,10 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/DRASATEC.Tests.csproj -c Release -nologo -v q
-export LANG=ru_RU.UTF-8 MONO_IOMAP=all MONO_REGISTRY_PATH="$PWD/stubs/WindowsHost/registry"
+# The tests change the Release value: they get a copy of the registry folder
+registry=$(mktemp -d)
+cp -r stubs/WindowsHost/registry/. "$registry"
+export LANG=ru_RU.UTF-8 MONO_IOMAP=all MONO_REGISTRY_PATH="$registry"
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/bin/Release/net48/DRASATEC.Tests.dll "$@"
