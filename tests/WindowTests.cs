@@ -134,8 +134,8 @@ namespace DRASATEC.Tests
             var messages = Find<ListBox>(_form, "listBoxMessages");
             WaitFor(() => Column("agnabbr").SequenceEqual(new[] { "OSZ1" }));
             Assert.Contains("[End] Загрузка завершена успешно. (Rn 2)", messages.Items.Cast<string>());
-            Assert.Equal("Ожидание", ((StatusStrip)Find<StatusStrip>(_form, "statusStrip")).Items["labelState"].Text);
-            Assert.StartsWith("Подключение: Open", ((StatusStrip)Find<StatusStrip>(_form, "statusStrip")).Items["labelConnect"].Text);
+            Assert.Equal("Ожидание", Find<StatusStrip>(_form, "statusStrip").Items["labelState"].Text);
+            Assert.StartsWith("Подключение: Open", Find<StatusStrip>(_form, "statusStrip").Items["labelConnect"].Text);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ cd "$(dirname "$0")/.."
 dotnet build tests/DRASATEC.Tests.csproj -c Release -nologo -v q
 # The tests change the Release value: they get a copy of the registry folder
 registry=$(mktemp -d)
+trap 'rm -rf "$registry"' EXIT
 cp -r stubs/WindowsHost/registry/. "$registry"
 export LANG=ru_RU.UTF-8 MONO_IOMAP=all MONO_REGISTRY_PATH="$registry"
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')

@@ -10,7 +10,7 @@ using MySqlConnector;
 
 namespace Oracle.ManagedDataAccess.Client
 {
-    public class OracleConnection : IDisposable
+    public class OracleConnection
     {
         private readonly MySqlConnection _connection;
 
@@ -54,8 +54,6 @@ namespace Oracle.ManagedDataAccess.Client
         public void Close() => _connection.Close();
 
         public OracleCommand CreateCommand() => new OracleCommand { Connection = this };
-
-        public void Dispose() => _connection.Dispose();
     }
 
     public class OracleParameter
@@ -71,11 +69,13 @@ namespace Oracle.ManagedDataAccess.Client
         public object Value { get; }
     }
 
-    public class OracleParameterCollection : List<OracleParameter>
+    public class OracleParameterCollection
     {
-        public new OracleParameter Add(OracleParameter parameter)
+        internal readonly List<OracleParameter> Items = new List<OracleParameter>();
+
+        public OracleParameter Add(OracleParameter parameter)
         {
-            base.Add(parameter);
+            Items.Add(parameter);
             return parameter;
         }
 
@@ -100,7 +100,7 @@ namespace Oracle.ManagedDataAccess.Client
             var command = new MySqlCommand(
                 Placeholder.Replace(CommandText, m => m.Groups[1].Success ? "@" + m.Groups[1].Value : m.Value),
                 Connection.Inner);
-            foreach (var parameter in Parameters)
+            foreach (var parameter in Parameters.Items)
                 command.Parameters.AddWithValue("@" + parameter.ParameterName, parameter.Value ?? DBNull.Value);
             return command;
         }

@@ -17,6 +17,7 @@ if ! [ -S "$data/mysqld.sock" ] || ! sql -e 'select 1' >/dev/null 2>&1; then
      --bind-address=127.0.0.1 --port=1521 --skip-name-resolve --lower-case-table-names=1 \
      --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci </dev/null >/dev/null 2>&1 &)
   for i in $(seq 60); do sql -e 'select 1' >/dev/null 2>&1 && break; sleep 1; done
+  sql -e 'select 1' >/dev/null || { tail -n 5 "$data/error.log"; exit 1; }
 fi
 
 sql <<SQL
