@@ -53,15 +53,8 @@ insert into ypegissoreestrs values (31, 3, 700, date '2024-01-05', 900, 'guid-31
             Execute(Rows);
         }
 
-        public static void Execute(string sql)
-        {
-            var update = new DRASATECConsoleMU.Update();
-            using (var command = UpdateBaseConsole.UpdateBase.GetOracleCommand(update.GetConnect(), sql))
-                command.ExecuteNonQuery();
-            update.CloseConnection();
-        }
-
-        public static object Scalar(string sql)
+        /// <summary>Runs the SQL through the program's connection and returns the first value, if any.</summary>
+        public static object Execute(string sql)
         {
             var update = new DRASATECConsoleMU.Update();
             using (var command = UpdateBaseConsole.UpdateBase.GetOracleCommand(update.GetConnect(), sql))

@@ -41,9 +41,9 @@ namespace DRASATEC.Tests
         private IEnumerable<string> Errors(long rn) =>
             _messages.Where(m => m.Rn == rn && m.TypeResult == TypeResult.Error).Select(m => m.Information);
 
-        private static object LineGuid(long rn) => Erp.Scalar("select guid_exp from ypegissoreestrs where rn = " + rn);
+        private static object LineGuid(long rn) => Erp.Execute("select guid_exp from ypegissoreestrs where rn = " + rn);
 
-        private static object HeadGuid(long rn) => Erp.Scalar("select guid_exp from ypegissoreestrh where rn = " + rn);
+        private static object HeadGuid(long rn) => Erp.Execute("select guid_exp from ypegissoreestrh where rn = " + rn);
 
         [Fact]
         public void UploadsBatchesAndWritesTheResultBack()
