@@ -93,6 +93,12 @@ namespace DRASATEC.Tests
             Assert.Equal("1521", ConnectionString.ParseConnectionString(text, "port"));
             Assert.Equal("ERPDB", ConnectionString.ParseConnectionString(text, "service_name"));
             Assert.Equal("", ConnectionString.ParseConnectionString(text, "sid"));
+
+            text = ConnectionString.MakeConnectionString("erp_user", "Pa$s-w.rd!", "erp-db.local", "1521", "erpdb");
+            Assert.Equal("erp_user", ConnectionString.ParseConnectionString(text, "user"));
+            Assert.Equal("Pa$s-w.rd!", ConnectionString.ParseConnectionString(text, "password"));
+            Assert.Equal("erp-db.local", ConnectionString.ParseConnectionString(text, "host"));
+            Assert.Equal("erpdb", ConnectionString.ParseConnectionString(text, "service_name"));
         }
     }
 }

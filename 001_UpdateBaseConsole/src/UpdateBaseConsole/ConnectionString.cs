@@ -21,22 +21,20 @@ namespace UpdateBaseConsole
             switch (field)
             {                
                 case "user":                                    
-                    // Only letters and digits are captured, so a value containing other characters
-                    // is cut at the first one.
-                    pattern = @"User Id=(?<group>([A-Za-z0-9])+)";
+                    // Everything up to the next ";" is captured.
+                    pattern = @"User Id=(?<group>([^;])+)";
                     break;
                 case "password":                    
-                    pattern = @"Password=(?<group>([A-Za-z0-9])+)";
+                    pattern = @"Password=(?<group>([^;])+)";
                     break;
                 case "host":                    
-                    pattern = @"(HOST = (?<group>([A-Za-z0-9._])+))";
+                    pattern = @"(HOST = (?<group>([A-Za-z0-9\-._])+))";
                     break;
                 case "port":                    
                     pattern = @"(PORT = (?<group>([0-9])+))";
                     break;
                 case "service_name":
-                    // Service names match upper case only; a lower-case letter ends the capture.
-                    pattern = @"(SERVICE_NAME = (?<group>([A-Z0-9\-._])+))";
+                    pattern = @"(SERVICE_NAME = (?<group>([A-Za-z0-9\-._])+))";
                     break;
                 default:                    
                     // An unknown field name gives an empty pattern, which matches at position 0
