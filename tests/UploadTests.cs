@@ -88,6 +88,16 @@ namespace DRASATEC.Tests
         }
 
         [Fact]
+        public void ChangeStatusOffLeavesTheBatchUnmarked()
+        {
+            ContextService.SetValue(LocalConst.ChangeStatus, false);
+            Start(2);
+            Assert.Empty(Errors(2));
+            Assert.Equal(DBNull.Value, HeadGuid(2));
+            Assert.Equal(DBNull.Value, LineGuid(21));
+        }
+
+        [Fact]
         public void PackageRejectedByTheServiceWritesNothing()
         {
             ContextService.SetValue(Constant.NamePakageSender, "");

@@ -40,7 +40,7 @@ namespace DRASATECConsoleMU
                             // The filter repeats the CASE from the select so the user can filter
                             // by the status text shown in the grid. Both CASE texts must be kept
                             // identical, or filtering by status stops matching.
-                            case "status": paramCond += " and case reg.nSTATUS_EXPORT\r\n   when 0 then\r\n    'Новый'\r\n   when 3 then\r\n    'Готов к отправке'\r\n    when 1\r\n      then 'Выгружен'\r\n    when 2\r\n      then 'Принят'\r\n        when null\r\n      then 'Значение не задано'\r\n        else\r\n          'Неизвестное значение'\r\n end = :paramValue "; paramValue = Convert.ToString(paramFilterColumn.Value); break;
+                            case "status": paramCond += " and case nvl(reg.nSTATUS_EXPORT, -1)\r\n   when 0 then\r\n    'Новый'\r\n   when 3 then\r\n    'Готов к отправке'\r\n    when 1\r\n      then 'Выгружен'\r\n    when 2\r\n      then 'Принят'\r\n        when -1\r\n      then 'Значение не задано'\r\n        else\r\n          'Неизвестное значение'\r\n end = :paramValue "; paramValue = Convert.ToString(paramFilterColumn.Value); break;
                             // An unknown column clears the whole condition, so no filter is
                             // applied at all. The empty condition also means no bind parameter is
                             // added below.
@@ -52,7 +52,7 @@ namespace DRASATECConsoleMU
                 // Only heads that still have at least one detail row without an export GUID are
                 // listed. The nvl maps NULL to the text 'null', so a NULL and the literal string
                 // 'null' both count as not yet sent.
-                string sql = "\r\nselect /*+ OPTIMIZER_FEATURES_ENABLE('9.2.0') */\r\n reg.nrn,\r\n reg.sjurpersons_code as agnabbr,\r\n ag.agnname as agnname,\r\n ag.agnidnumb,\r\n ag.SREASON_CODE,\r\n TO_CHAR(reg.dperiod_from, 'dd.mm.yyyy') as  dperiod_from,\r\n TO_CHAR(reg.dperiod_to, 'dd.mm.yyyy') as  dperiod_to,\r\n case reg.nSTATUS_EXPORT\r\n   when 0 then\r\n    'Новый'\r\n   when 3 then\r\n    'Готов к отправке'\r\n    when 1\r\n      then 'Выгружен'\r\n    when 2\r\n      then 'Принят'\r\n        when null\r\n      then 'Значение не задано'\r\n        else\r\n          'Неизвестное значение'    \r\n end status,\r\n reg.NCNT_IN,\r\n reg.NSUM_IN,\r\nTO_CHAR(reg.dDATEEXPORT, 'dd.mm.yyyy') as dDATEEXPORT \r\n  from V_YPEGISSOREESTRH reg,\r\n       V_jurpersons jur,\r\n       V_agnlist ag\r\n  where reg.njur_pers = jur.nrn\r\n    and jur.nagent = ag.rn\r\n    and exists(select null from V_YPEGISSOREESTRS s where reg.nrn = s.nprn and nvl(s.sguid_exp, 'null') = 'null') ";
+                string sql = "\r\nselect /*+ OPTIMIZER_FEATURES_ENABLE('9.2.0') */\r\n reg.nrn,\r\n reg.sjurpersons_code as agnabbr,\r\n ag.agnname as agnname,\r\n ag.agnidnumb,\r\n ag.SREASON_CODE,\r\n TO_CHAR(reg.dperiod_from, 'dd.mm.yyyy') as  dperiod_from,\r\n TO_CHAR(reg.dperiod_to, 'dd.mm.yyyy') as  dperiod_to,\r\n case nvl(reg.nSTATUS_EXPORT, -1)\r\n   when 0 then\r\n    'Новый'\r\n   when 3 then\r\n    'Готов к отправке'\r\n    when 1\r\n      then 'Выгружен'\r\n    when 2\r\n      then 'Принят'\r\n        when -1\r\n      then 'Значение не задано'\r\n        else\r\n          'Неизвестное значение'    \r\n end status,\r\n reg.NCNT_IN,\r\n reg.NSUM_IN,\r\nTO_CHAR(reg.dDATEEXPORT, 'dd.mm.yyyy') as dDATEEXPORT \r\n  from V_YPEGISSOREESTRH reg,\r\n       V_jurpersons jur,\r\n       V_agnlist ag\r\n  where reg.njur_pers = jur.nrn\r\n    and jur.nagent = ag.rn\r\n    and exists(select null from V_YPEGISSOREESTRS s where reg.nrn = s.nprn and nvl(s.sguid_exp, 'null') = 'null') ";
                 sql += paramCond;
                 if (value.ContainsKey("paramSortColumn"))
                 {
@@ -119,7 +119,7 @@ namespace DRASATECConsoleMU
                 // A stored value that is present but not a bool throws an InvalidCastException
                 // here. The outer catch reports it, and no package is sent.
                 bool loging = ContextService.GetValue("loging") != null && (bool)ContextService.GetValue("loging");
-                bool changestatus = ContextService.GetValue("changestatus") != null && (bool)ContextService.GetValue("changestatus");
+                bool changestatus = ContextService.GetValue("changestatus") == null || (bool)ContextService.GetValue("changestatus");
                 if (loging && (bool)ContextService.GetValue("loging") && (ContextService.GetValue("logingFolder") == null || string.IsNullOrEmpty((string)ContextService.GetValue("logingFolder")))) throw new Exception("Не указан параметр \"Каталог логирования\"");
                 if (loging && !Directory.Exists((string)ContextService.GetValue("logingFolder"))) Directory.CreateDirectory((string)ContextService.GetValue("logingFolder"));
 
@@ -175,18 +175,18 @@ namespace DRASATECConsoleMU
                                 
                                 if (loging)
                                 {
-                                    // Colons in the time stamp are replaced because Windows file
-                                    // names cannot contain them. The request and response files
+                                    // Colons and slashes in the time stamp are replaced because
+                                    // file names cannot contain them. The request and response files
                                     // differ only by their prefix, so repeated sends within the
                                     // same second overwrite each other.
-                                    File.WriteAllText(string.Format(@"{1}\Запрос {2} {0}", DateTime.Now.ToString().Replace(':', '.'), (string)ContextService.GetValue("logingFolder"), OSZcode), soapRequestStr);
+                                    File.WriteAllText(string.Format(@"{1}\Запрос {2} {0}", DateTime.Now.ToString().Replace(':', '.').Replace('/', '.'), (string)ContextService.GetValue("logingFolder"), OSZcode), soapRequestStr);
                                     OnInformationChanged(new InformationEventArgs("Файл лога Запроса, сохранен", TypeResult.Ok, ident));
                                 }
                                 string result = upload.UploadString((string)ContextService.GetValue("addressWEBserver"), soapRequestStr);
 
                                 if (loging)
                                 {
-                                    File.WriteAllText(string.Format(@"{1}\Ответ {2} {0}", DateTime.Now.ToString().Replace(':', '.'), (string)ContextService.GetValue("logingFolder"), OSZcode), result);
+                                    File.WriteAllText(string.Format(@"{1}\Ответ {2} {0}", DateTime.Now.ToString().Replace(':', '.').Replace('/', '.'), (string)ContextService.GetValue("logingFolder"), OSZcode), result);
                                     OnInformationChanged(new InformationEventArgs("Файл лога Ответа, сохранен", TypeResult.Ok, ident));
                                 }
 
@@ -216,7 +216,6 @@ namespace DRASATECConsoleMU
                                         }
                                     }
                          
-                                changestatus = true;
                                 if (changestatus)
                                 {
                                  
