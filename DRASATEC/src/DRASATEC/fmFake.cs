@@ -82,45 +82,45 @@ namespace DRASATEC
                 string loging = ((CheckBox)s_parentControl.Controls.Find("logingCheckBox", true)[0]).Checked ? "true" : "false";
                 string logingFolder = ((TextBox)s_parentControl.Controls.Find("logingFolderTextBox", true)[0]).Text;
 
-                ContextService.SetValue("addressWEBserver", address); 
-                ContextService.SetValue("loginWEBserver", login);
-                ContextService.SetValue("passwordWEBserver", password);
-                ContextService.SetValue("pakagesender", pakagesender);
-                ContextService.SetValue("loging", loging=="true");
-                ContextService.SetValue("logingFolder", logingFolder);
+                ContextService.SetValue(Constant.NameAddressWEBserver, address); 
+                ContextService.SetValue(Constant.NameLoginWEBserver, login);
+                ContextService.SetValue(Constant.NamePasswordWEBserver, password);
+                ContextService.SetValue(Constant.NamePakageSender, pakagesender);
+                ContextService.SetValue(Constant.NameLoging, loging=="true");
+                ContextService.SetValue(Constant.NameLogingFolder, logingFolder);
 
                 Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 var settings = config.AppSettings.Settings;
                 // Each key is updated if present and added otherwise, so a config file without the
                 // key still gets it on first save.
-                if (settings.AllKeys.Any(t => t == "addressWEBserver"))
-                    settings["addressWEBserver"].Value=address;
+                if (settings.AllKeys.Any(t => t == Constant.NameAddressWEBserver))
+                    settings[Constant.NameAddressWEBserver].Value=address;
                 else
-                    settings.Add(new KeyValueConfigurationElement("addressWEBserver", address));
+                    settings.Add(new KeyValueConfigurationElement(Constant.NameAddressWEBserver, address));
 
 
-                if (settings.AllKeys.Any(t => t == "loginWEBserver"))
-                    settings["loginWEBserver"].Value = login;
+                if (settings.AllKeys.Any(t => t == Constant.NameLoginWEBserver))
+                    settings[Constant.NameLoginWEBserver].Value = login;
                 else
-                    settings.Add(new KeyValueConfigurationElement("loginWEBserver", login));
+                    settings.Add(new KeyValueConfigurationElement(Constant.NameLoginWEBserver, login));
 
-                if (settings.AllKeys.Any(t => t == "passwordWEBserver"))
-                    settings["passwordWEBserver"].Value= password;
+                if (settings.AllKeys.Any(t => t == Constant.NamePasswordWEBserver))
+                    settings[Constant.NamePasswordWEBserver].Value= password;
                 else
-                    settings.Add(new KeyValueConfigurationElement("passwordWEBserver", password));
-                if (settings.AllKeys.Any(t => t == "pakagesender"))
-                    settings["pakagesender"].Value = pakagesender;
+                    settings.Add(new KeyValueConfigurationElement(Constant.NamePasswordWEBserver, password));
+                if (settings.AllKeys.Any(t => t == Constant.NamePakageSender))
+                    settings[Constant.NamePakageSender].Value = pakagesender;
                 else
-                    settings.Add(new KeyValueConfigurationElement("pakagesender", pakagesender));
+                    settings.Add(new KeyValueConfigurationElement(Constant.NamePakageSender, pakagesender));
 
-                if (settings.AllKeys.Any(t => t == "loging"))
-                    settings["loging"].Value = loging;
+                if (settings.AllKeys.Any(t => t == Constant.NameLoging))
+                    settings[Constant.NameLoging].Value = loging;
                 else
-                    settings.Add(new KeyValueConfigurationElement("loging", loging));
-                if (settings.AllKeys.Any(t => t == "logingFolder"))
-                    settings["logingFolder"].Value = logingFolder;
+                    settings.Add(new KeyValueConfigurationElement(Constant.NameLoging, loging));
+                if (settings.AllKeys.Any(t => t == Constant.NameLogingFolder))
+                    settings[Constant.NameLogingFolder].Value = logingFolder;
                 else
-                    settings.Add(new KeyValueConfigurationElement("logingFolder", logingFolder));
+                    settings.Add(new KeyValueConfigurationElement(Constant.NameLogingFolder, logingFolder));
                 var appSettingsSection = config.AppSettings;
                 // The appSettings section, which includes the password, is encrypted with the
                 // Windows data protection provider before saving. A section that is already
@@ -140,27 +140,27 @@ namespace DRASATEC
         /// </summary>
         private void InitParamForm()
         {
-            string address = ConfigurationManager.AppSettings["addressWEBserver"];
+            string address = ConfigurationManager.AppSettings[Constant.NameAddressWEBserver];
             ((TextBox)s_parentControl.Controls.Find("addressTextBox", true)[0]).Text = address;
-            ContextService.SetValue("addressWEBserver", address);
+            ContextService.SetValue(Constant.NameAddressWEBserver, address);
 
-            string login = ConfigurationManager.AppSettings["loginWEBserver"];
+            string login = ConfigurationManager.AppSettings[Constant.NameLoginWEBserver];
             ((TextBox)s_parentControl.Controls.Find("loginTextBox", true)[0]).Text = login;
-            ContextService.SetValue("loginWEBserver", login);
+            ContextService.SetValue(Constant.NameLoginWEBserver, login);
 
-            string password = ConfigurationManager.AppSettings["passwordWEBserver"];
+            string password = ConfigurationManager.AppSettings[Constant.NamePasswordWEBserver];
             ((TextBox)s_parentControl.Controls.Find("passwordTextBox", true)[0]).Text = password;
-            ContextService.SetValue("passwordWEBserver", password);
-            string pakagesender = ConfigurationManager.AppSettings["pakagesender"];
+            ContextService.SetValue(Constant.NamePasswordWEBserver, password);
+            string pakagesender = ConfigurationManager.AppSettings[Constant.NamePakageSender];
             ((TextBox)s_parentControl.Controls.Find("pakagesenderTextBox", true)[0]).Text = pakagesender;
-            ContextService.SetValue("pakagesender", pakagesender);
+            ContextService.SetValue(Constant.NamePakageSender, pakagesender);
 
-            string loging = ConfigurationManager.AppSettings["loging"];
+            string loging = ConfigurationManager.AppSettings[Constant.NameLoging];
             ((CheckBox)s_parentControl.Controls.Find("logingCheckBox", true)[0]).Checked = (loging == "true");
-            ContextService.SetValue("loging", loging == "true");
-            string logingFolder = ConfigurationManager.AppSettings["logingFolder"];
+            ContextService.SetValue(Constant.NameLoging, loging == "true");
+            string logingFolder = ConfigurationManager.AppSettings[Constant.NameLogingFolder];
             ((TextBox)s_parentControl.Controls.Find("logingFolderTextBox", true)[0]).Text = logingFolder;
-            ContextService.SetValue("logingFolder", logingFolder);
+            ContextService.SetValue(Constant.NameLogingFolder, logingFolder);
 
         }
     }

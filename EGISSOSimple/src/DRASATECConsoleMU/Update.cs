@@ -24,9 +24,9 @@ namespace DRASATECConsoleMU
                 // список заголовков
                 string paramCond = "";
                 string paramValue = null;
-                if (value.ContainsKey("paramFilterColumn"))
+                if (value.ContainsKey(LocalConst.NameParamFilterColumn))
                 {
-                    FilterColumn paramFilterColumn = (FilterColumn)value["paramFilterColumn"];
+                    FilterColumn paramFilterColumn = (FilterColumn)value[LocalConst.NameParamFilterColumn];
                     if (paramFilterColumn != null)
                     {
                         switch (paramFilterColumn.Column)
@@ -54,9 +54,9 @@ namespace DRASATECConsoleMU
                 // 'null' both count as not yet sent.
                 string sql = "\r\nselect /*+ OPTIMIZER_FEATURES_ENABLE('9.2.0') */\r\n reg.nrn,\r\n reg.sjurpersons_code as agnabbr,\r\n ag.agnname as agnname,\r\n ag.agnidnumb,\r\n ag.SREASON_CODE,\r\n TO_CHAR(reg.dperiod_from, 'dd.mm.yyyy') as  dperiod_from,\r\n TO_CHAR(reg.dperiod_to, 'dd.mm.yyyy') as  dperiod_to,\r\n case nvl(reg.nSTATUS_EXPORT, -1)\r\n   when 0 then\r\n    'Новый'\r\n   when 3 then\r\n    'Готов к отправке'\r\n    when 1\r\n      then 'Выгружен'\r\n    when 2\r\n      then 'Принят'\r\n        when -1\r\n      then 'Значение не задано'\r\n        else\r\n          'Неизвестное значение'    \r\n end status,\r\n reg.NCNT_IN,\r\n reg.NSUM_IN,\r\nTO_CHAR(reg.dDATEEXPORT, 'dd.mm.yyyy') as dDATEEXPORT \r\n  from V_YPEGISSOREESTRH reg,\r\n       V_jurpersons jur,\r\n       V_agnlist ag\r\n  where reg.njur_pers = jur.nrn\r\n    and jur.nagent = ag.rn\r\n    and exists(select null from V_YPEGISSOREESTRS s where reg.nrn = s.nprn and nvl(s.sguid_exp, 'null') = 'null') ";
                 sql += paramCond;
-                if (value.ContainsKey("paramSortColumn"))
+                if (value.ContainsKey(LocalConst.NameParamSortColumn))
                 {
-                    DescriptionColumn paramSortColumn = (DescriptionColumn)value["paramSortColumn"];
+                    DescriptionColumn paramSortColumn = (DescriptionColumn)value[LocalConst.NameParamSortColumn];
                     // FieldStorage is added to the SQL as text, not bound. It has to name a column
                     // or alias that the select above returns.
                     if (paramSortColumn != null && !string.IsNullOrEmpty(paramSortColumn.FieldStorage))
@@ -112,25 +112,25 @@ namespace DRASATECConsoleMU
 
             try
             {
-                if (ContextService.GetValue("addressWEBserver") == null) throw new Exception("Не указан параметр \"Адрес WEB сервиса\"");
-                if (ContextService.GetValue("loginWEBserver") == null) throw new Exception("Не указан параметр \"Логин WEB сервиса\"");
-                if (ContextService.GetValue("passwordWEBserver") == null) throw new Exception("Не указан параметр \"Пароль WEB сервиса\"");
-                if (ContextService.GetValue("pakagesender") == null) throw new Exception("Не указан параметр \"Отправитель пакетов\"");
+                if (ContextService.GetValue(Constant.NameAddressWEBserver) == null) throw new Exception("Не указан параметр \"Адрес WEB сервиса\"");
+                if (ContextService.GetValue(Constant.NameLoginWEBserver) == null) throw new Exception("Не указан параметр \"Логин WEB сервиса\"");
+                if (ContextService.GetValue(Constant.NamePasswordWEBserver) == null) throw new Exception("Не указан параметр \"Пароль WEB сервиса\"");
+                if (ContextService.GetValue(Constant.NamePakageSender) == null) throw new Exception("Не указан параметр \"Отправитель пакетов\"");
                 // A stored value that is present but not a bool throws an InvalidCastException
                 // here. The outer catch reports it, and no package is sent.
-                bool loging = ContextService.GetValue("loging") != null && (bool)ContextService.GetValue("loging");
-                bool changestatus = ContextService.GetValue("changestatus") == null || (bool)ContextService.GetValue("changestatus");
-                if (loging && (bool)ContextService.GetValue("loging") && (ContextService.GetValue("logingFolder") == null || string.IsNullOrEmpty((string)ContextService.GetValue("logingFolder")))) throw new Exception("Не указан параметр \"Каталог логирования\"");
-                if (loging && !Directory.Exists((string)ContextService.GetValue("logingFolder"))) Directory.CreateDirectory((string)ContextService.GetValue("logingFolder"));
+                bool loging = ContextService.GetValue(Constant.NameLoging) != null && (bool)ContextService.GetValue(Constant.NameLoging);
+                bool changestatus = ContextService.GetValue(LocalConst.ChangeStatus) == null || (bool)ContextService.GetValue(LocalConst.ChangeStatus);
+                if (loging && (bool)ContextService.GetValue(Constant.NameLoging) && (ContextService.GetValue(Constant.NameLogingFolder) == null || string.IsNullOrEmpty((string)ContextService.GetValue(Constant.NameLogingFolder)))) throw new Exception("Не указан параметр \"Каталог логирования\"");
+                if (loging && !Directory.Exists((string)ContextService.GetValue(Constant.NameLogingFolder))) Directory.CreateDirectory((string)ContextService.GetValue(Constant.NameLogingFolder));
 
                 // The record collection is kept in ContextService and shared by every package in
                 // this run. If it is absent, an empty list is stored, and then the record update
                 // loop below does nothing.
-                var listcollectionrecord = ContextService.GetValue("collectionrecord");
+                var listcollectionrecord = ContextService.GetValue(Constant.NameCollectionRecord);
                 if (listcollectionrecord == null)
                 {
                      listcollectionrecord = new List<EGISSOSimple.ResultOracleData>();
-                    ContextService.SetValue("collectionrecord", listcollectionrecord);
+                    ContextService.SetValue(Constant.NameCollectionRecord, listcollectionrecord);
                 }
                 var conn = GetConnect();
                 // Each package has its own try/catch, so a failure in one package is reported with
@@ -146,7 +146,7 @@ namespace DRASATECConsoleMU
          
                        
                         OnInformationChanged(new InformationEventArgs("Данные из модуля ЕГИССО, загружены!", TypeResult.Ok, ident));
-                        string soapRequestStr=new EGISSO.Request().CreatRequest((string)ContextService.GetValue("loginWEBserver"), (string)ContextService.GetValue("passwordWEBserver"), param);
+                        string soapRequestStr=new EGISSO.Request().CreatRequest((string)ContextService.GetValue(Constant.NameLoginWEBserver), (string)ContextService.GetValue(Constant.NamePasswordWEBserver), param);
 
                          // A true result aborts this package through the catch below. The SOAP
                          // request has already been built at this point but is never sent.
@@ -179,14 +179,14 @@ namespace DRASATECConsoleMU
                                     // file names cannot contain them. The request and response files
                                     // differ only by their prefix, so repeated sends within the
                                     // same second overwrite each other.
-                                    File.WriteAllText(string.Format(@"{1}\Запрос {2} {0}", DateTime.Now.ToString().Replace(':', '.').Replace('/', '.'), (string)ContextService.GetValue("logingFolder"), OSZcode), soapRequestStr);
+                                    File.WriteAllText(string.Format(@"{1}\Запрос {2} {0}", DateTime.Now.ToString().Replace(':', '.').Replace('/', '.'), (string)ContextService.GetValue(Constant.NameLogingFolder), OSZcode), soapRequestStr);
                                     OnInformationChanged(new InformationEventArgs("Файл лога Запроса, сохранен", TypeResult.Ok, ident));
                                 }
-                                string result = upload.UploadString((string)ContextService.GetValue("addressWEBserver"), soapRequestStr);
+                                string result = upload.UploadString((string)ContextService.GetValue(Constant.NameAddressWEBserver), soapRequestStr);
 
                                 if (loging)
                                 {
-                                    File.WriteAllText(string.Format(@"{1}\Ответ {2} {0}", DateTime.Now.ToString().Replace(':', '.').Replace('/', '.'), (string)ContextService.GetValue("logingFolder"), OSZcode), result);
+                                    File.WriteAllText(string.Format(@"{1}\Ответ {2} {0}", DateTime.Now.ToString().Replace(':', '.').Replace('/', '.'), (string)ContextService.GetValue(Constant.NameLogingFolder), OSZcode), result);
                                     OnInformationChanged(new InformationEventArgs("Файл лога Ответа, сохранен", TypeResult.Ok, ident));
                                 }
 

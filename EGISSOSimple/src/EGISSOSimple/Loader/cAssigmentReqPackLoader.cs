@@ -19,7 +19,7 @@ namespace EGISSOSimple.Loader
             // Each call stamps a fresh time and GUID, so two calls for the same batch yield
             // packages with different identifiers.
             Package.p10_pakagedate = DateTime.Now;
-            Package.p11_pakagesender = (string)UpdateBaseConsole.ContextService.GetValue("pakagesender");
+            Package.p11_pakagesender = (string)UpdateBaseConsole.ContextService.GetValue(DRASATECConsoleMU.Constant.NamePakageSender);
             Package.p12_pakageguid = System.Guid.NewGuid().ToString();
             Package.p13_zerrpkg = 0;
             Package.p14_errmsg = "?";

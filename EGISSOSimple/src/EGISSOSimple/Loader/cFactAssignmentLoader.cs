@@ -18,13 +18,13 @@ namespace EGISSOSimple.Loader
             List<SR1.cFactAssignment> ListResult = new List<SR1.cFactAssignment>();
 
             // Сохранение фактов назначения, выгруженных в пачку 
-            object collection = UpdateBaseConsole.ContextService.GetValue("collectionrecord");
+            object collection = UpdateBaseConsole.ContextService.GetValue(DRASATECConsoleMU.Constant.NameCollectionRecord);
             // The list lives in the context service so callers outside this loader can read which
             // lines went into the current package.
             if (collection == null)
             {
                 collection = new List<ResultOracleData>();
-                UpdateBaseConsole.ContextService.SetValue("collectionrecord", collection);
+                UpdateBaseConsole.ContextService.SetValue(DRASATECConsoleMU.Constant.NameCollectionRecord, collection);
             }
             ((List<ResultOracleData>)collection).Clear();
             // Сохранение фактов назначения, выгруженных в пачку END
