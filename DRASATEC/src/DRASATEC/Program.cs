@@ -52,7 +52,7 @@ namespace DRASATEC
                     return true;
                 Application.OnThreadException(
                     new Exception("Версия вашей среды  .NET Framework Runtime : " +
-                                  CheckForNetVersion((int)ndpKey.GetValue("Release")) + " а для корректной работы необходима версия 4.8 или выше "));
+                                  CheckForNetVersion(releaseKey) + " а для корректной работы необходима версия 4.8 или выше "));
                 return false;
             }
         }

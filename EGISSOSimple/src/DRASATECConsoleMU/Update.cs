@@ -33,14 +33,14 @@ namespace DRASATECConsoleMU
                         {
                             // The grid key agnabbr is the alias of reg.sjurpersons_code, so the
                             // filter goes against the source column and not the alias.
-                            case "agnabbr": paramCond += " and reg.sjurpersons_code = :paramValue "; paramValue = Convert.ToString(paramFilterColumn.Value); break;
-                            case "agnname": paramCond += " and ag.agnname = :paramValue "; paramValue = Convert.ToString(paramFilterColumn.Value); break;
-                            case "agnidnumb": paramCond += " and ag.agnidnumb = :paramValue "; paramValue = Convert.ToString(paramFilterColumn.Value); break;
-                            case "SREASON_CODE": paramCond += " and ag.SREASON_CODE = :paramValue "; paramValue = Convert.ToString(paramFilterColumn.Value); break;
+                            case "agnabbr": paramCond += " and reg.sjurpersons_code = :paramValue "; paramValue = paramFilterColumn.Value; break;
+                            case "agnname": paramCond += " and ag.agnname = :paramValue "; paramValue = paramFilterColumn.Value; break;
+                            case "agnidnumb": paramCond += " and ag.agnidnumb = :paramValue "; paramValue = paramFilterColumn.Value; break;
+                            case "SREASON_CODE": paramCond += " and ag.SREASON_CODE = :paramValue "; paramValue = paramFilterColumn.Value; break;
                             // The filter repeats the CASE from the select so the user can filter
                             // by the status text shown in the grid. Both CASE texts must be kept
                             // identical, or filtering by status stops matching.
-                            case "status": paramCond += " and case nvl(reg.nSTATUS_EXPORT, -1)\r\n   when 0 then\r\n    'Новый'\r\n   when 3 then\r\n    'Готов к отправке'\r\n    when 1\r\n      then 'Выгружен'\r\n    when 2\r\n      then 'Принят'\r\n        when -1\r\n      then 'Значение не задано'\r\n        else\r\n          'Неизвестное значение'\r\n end = :paramValue "; paramValue = Convert.ToString(paramFilterColumn.Value); break;
+                            case "status": paramCond += " and case nvl(reg.nSTATUS_EXPORT, -1)\r\n   when 0 then\r\n    'Новый'\r\n   when 3 then\r\n    'Готов к отправке'\r\n    when 1\r\n      then 'Выгружен'\r\n    when 2\r\n      then 'Принят'\r\n        when -1\r\n      then 'Значение не задано'\r\n        else\r\n          'Неизвестное значение'\r\n end = :paramValue "; paramValue = paramFilterColumn.Value; break;
                             // An unknown column clears the whole condition, so no filter is
                             // applied at all. The empty condition also means no bind parameter is
                             // added below.
@@ -120,7 +120,7 @@ namespace DRASATECConsoleMU
                 // here. The outer catch reports it, and no package is sent.
                 bool loging = ContextService.GetValue(Constant.NameLoging) != null && (bool)ContextService.GetValue(Constant.NameLoging);
                 bool changestatus = ContextService.GetValue(LocalConst.ChangeStatus) == null || (bool)ContextService.GetValue(LocalConst.ChangeStatus);
-                if (loging && (bool)ContextService.GetValue(Constant.NameLoging) && (ContextService.GetValue(Constant.NameLogingFolder) == null || string.IsNullOrEmpty((string)ContextService.GetValue(Constant.NameLogingFolder)))) throw new Exception("Не указан параметр \"Каталог логирования\"");
+                if (loging && (ContextService.GetValue(Constant.NameLogingFolder) == null || string.IsNullOrEmpty((string)ContextService.GetValue(Constant.NameLogingFolder)))) throw new Exception("Не указан параметр \"Каталог логирования\"");
                 if (loging && !Directory.Exists((string)ContextService.GetValue(Constant.NameLogingFolder))) Directory.CreateDirectory((string)ContextService.GetValue(Constant.NameLogingFolder));
 
                 // The record collection is kept in ContextService and shared by every package in
@@ -150,7 +150,7 @@ namespace DRASATECConsoleMU
 
                          // A true result aborts this package through the catch below. The SOAP
                          // request has already been built at this point but is never sent.
-                         bool notneedupload = (new cPackageCheckNeedUnloadLoader(conn).CheckPackageNeedsUnload(ident));
+                         bool notneedupload = new cPackageCheckNeedUnloadLoader(conn).CheckPackageNeedsUnload(ident);
                          if (notneedupload) throw new Exception("Отмеченный пакет уже был выгружен в ГБУЗ МИАЦ МЗ КК!");
                         // Only an element list that exists but is empty skips the send. If param
                         // or its elements are null, control reaches the else branch, and
@@ -164,10 +164,7 @@ namespace DRASATECConsoleMU
                             {
                                 upload.Headers.Add("Content-Type", "text/xml;charset=utf-8");
                                 upload.Headers.Add("SOAPAction", "");
-                                System.Text.Encoding srcEncoding = System.Text.Encoding.UTF8;
-                                byte[] srcEncBytes = srcEncoding.GetBytes(soapRequestStr);
-                                System.Text.Encoding desEncoding = System.Text.Encoding.GetEncoding(1251);
-                                soapRequestStr = desEncoding.GetString(srcEncBytes);
+                                soapRequestStr = Encoding.GetEncoding(1251).GetString(Encoding.UTF8.GetBytes(soapRequestStr));
                                 // The OSZ code of the first element goes into the log file names.
                                 // A package with several OSZ codes is logged under the first one
                                 // only.
@@ -229,7 +226,7 @@ namespace DRASATECConsoleMU
                                                 oracleOutCommand.Connection = GetConnect();
                                                 oracleOutCommand.CommandType = System.Data.CommandType.Text;
                                                 oracleOutCommand.CommandText = updtext;
-                                                oracleOutCommand.Parameters.Add(new OracleParameter("guid", Convert.ToString(parse.PakageGuid)));
+                                                oracleOutCommand.Parameters.Add(new OracleParameter("guid", parse.PakageGuid));
                                                 oracleOutCommand.Parameters.Add(new OracleParameter("rn", ident));
                                                 oracleOutCommand.ExecuteNonQuery();
                                             }
@@ -240,13 +237,13 @@ namespace DRASATECConsoleMU
                                         // it from the pending list query.
                                         foreach (EGISSOSimple.ResultOracleData recdata in (List<EGISSOSimple.ResultOracleData>)listcollectionrecord)
                                         {
-                                            bool Issuccess = false;
+                                            bool isSuccess = false;
                                             foreach (var resp in responsedata)
                                             {
-                                                if (recdata.ID == resp.id) Issuccess=true;
+                                                if (recdata.ID == resp.id) isSuccess=true;
 
                                             }
-                                            if (!Issuccess)
+                                            if (!isSuccess)
                                             {
                                                 using (var oracleOutCommand = new OracleCommand())
                                                 {
@@ -254,7 +251,7 @@ namespace DRASATECConsoleMU
                                                     oracleOutCommand.Connection = GetConnect();
                                                     oracleOutCommand.CommandType = System.Data.CommandType.Text;
                                                     oracleOutCommand.CommandText = updtext;
-                                                    oracleOutCommand.Parameters.Add(new OracleParameter("guid", Convert.ToString(recdata.ID)));
+                                                    oracleOutCommand.Parameters.Add(new OracleParameter("guid", recdata.ID));
                                                     oracleOutCommand.Parameters.Add(new OracleParameter("rn", recdata.Rn.ToString()));
                                                     oracleOutCommand.ExecuteNonQuery();
                                                 }

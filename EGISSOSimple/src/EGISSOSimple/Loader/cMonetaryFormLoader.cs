@@ -26,7 +26,7 @@ select t.ncnt_kmp
                     while (reader.Read())
                     {
                         // Throws when ncnt_kmp is null.
-                        cMonetaryForm.amount = (double)OracleGetData.GetDouble(reader, "ncnt_kmp").Value;
+                        cMonetaryForm.amount = OracleGetData.GetDouble(reader, "ncnt_kmp").Value;
                     }
                 }
             }

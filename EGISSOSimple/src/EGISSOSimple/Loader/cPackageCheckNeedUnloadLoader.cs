@@ -28,7 +28,7 @@ namespace EGISSOSimple.Loader
                 cmd.Parameters.Add("rn", rn);
                 // count(*) always returns one row, and Oracle numbers arrive as decimal, hence the
                 // cast.
-                decimal ncount = ((decimal)cmd.ExecuteScalar());
+                decimal ncount = (decimal)cmd.ExecuteScalar();
                 return ncount > 0;
             }
         }
