@@ -12,13 +12,7 @@ namespace DRASATEC
 {
     public partial class fmFake : FmBaseUi
     {
-        private readonly Control s_parentControl;
-
-        private string addressWEBserverValue;
-
-        private string loginWEBserverValue;
-        private string passwordWEBserverValue;
-        private string pakagesenderValue;
+        private readonly Control m_parentControl;
 
         public fmFake()
         {
@@ -29,9 +23,9 @@ namespace DRASATEC
             Assembly = Assembly.GetExecutingAssembly();
             // Takes the first control of a new parameter template form so it can be placed into
             // the extra tab. The lookups below find its text boxes by name.
-            s_parentControl = new fmTemplateParam().Controls[0];
+            m_parentControl = new fmTemplateParam().Controls[0];
             TabPage tab= new TabPage { Text = "Дополнительная" , BorderStyle= BorderStyle.FixedSingle};
-            tab.Controls.Add(s_parentControl);
+            tab.Controls.Add(m_parentControl);
 
             // Only the status column is sortable and filterable. FieldStorage names must match the
             // field names of the batch data.
@@ -73,14 +67,14 @@ namespace DRASATEC
             {
                 // Find(...)[0] throws if a control with that name is missing from the template, so
                 // these names must match the template.
-                string address = ((TextBox)s_parentControl.Controls.Find("addressTextBox", true)[0]).Text;
-                string login = ((TextBox)s_parentControl.Controls.Find("loginTextBox", true)[0]).Text;
-                string password = ((TextBox)s_parentControl.Controls.Find("passwordTextBox", true)[0]).Text;
-                string pakagesender = ((TextBox)s_parentControl.Controls.Find("pakagesenderTextBox", true)[0]).Text;
+                string address = ((TextBox)m_parentControl.Controls.Find("addressTextBox", true)[0]).Text;
+                string login = ((TextBox)m_parentControl.Controls.Find("loginTextBox", true)[0]).Text;
+                string password = ((TextBox)m_parentControl.Controls.Find("passwordTextBox", true)[0]).Text;
+                string pakagesender = ((TextBox)m_parentControl.Controls.Find("pakagesenderTextBox", true)[0]).Text;
                 // The flag is kept as the text "true" or "false" because appSettings holds
                 // strings. InitParamForm reads it back by comparing with "true".
-                string loging = ((CheckBox)s_parentControl.Controls.Find("logingCheckBox", true)[0]).Checked ? "true" : "false";
-                string logingFolder = ((TextBox)s_parentControl.Controls.Find("logingFolderTextBox", true)[0]).Text;
+                string loging = ((CheckBox)m_parentControl.Controls.Find("logingCheckBox", true)[0]).Checked ? "true" : "false";
+                string logingFolder = ((TextBox)m_parentControl.Controls.Find("logingFolderTextBox", true)[0]).Text;
 
                 ContextService.SetValue(Constant.NameAddressWEBserver, address); 
                 ContextService.SetValue(Constant.NameLoginWEBserver, login);
@@ -141,25 +135,25 @@ namespace DRASATEC
         private void InitParamForm()
         {
             string address = ConfigurationManager.AppSettings[Constant.NameAddressWEBserver];
-            ((TextBox)s_parentControl.Controls.Find("addressTextBox", true)[0]).Text = address;
+            ((TextBox)m_parentControl.Controls.Find("addressTextBox", true)[0]).Text = address;
             ContextService.SetValue(Constant.NameAddressWEBserver, address);
 
             string login = ConfigurationManager.AppSettings[Constant.NameLoginWEBserver];
-            ((TextBox)s_parentControl.Controls.Find("loginTextBox", true)[0]).Text = login;
+            ((TextBox)m_parentControl.Controls.Find("loginTextBox", true)[0]).Text = login;
             ContextService.SetValue(Constant.NameLoginWEBserver, login);
 
             string password = ConfigurationManager.AppSettings[Constant.NamePasswordWEBserver];
-            ((TextBox)s_parentControl.Controls.Find("passwordTextBox", true)[0]).Text = password;
+            ((TextBox)m_parentControl.Controls.Find("passwordTextBox", true)[0]).Text = password;
             ContextService.SetValue(Constant.NamePasswordWEBserver, password);
             string pakagesender = ConfigurationManager.AppSettings[Constant.NamePakageSender];
-            ((TextBox)s_parentControl.Controls.Find("pakagesenderTextBox", true)[0]).Text = pakagesender;
+            ((TextBox)m_parentControl.Controls.Find("pakagesenderTextBox", true)[0]).Text = pakagesender;
             ContextService.SetValue(Constant.NamePakageSender, pakagesender);
 
             string loging = ConfigurationManager.AppSettings[Constant.NameLoging];
-            ((CheckBox)s_parentControl.Controls.Find("logingCheckBox", true)[0]).Checked = (loging == "true");
+            ((CheckBox)m_parentControl.Controls.Find("logingCheckBox", true)[0]).Checked = (loging == "true");
             ContextService.SetValue(Constant.NameLoging, loging == "true");
             string logingFolder = ConfigurationManager.AppSettings[Constant.NameLogingFolder];
-            ((TextBox)s_parentControl.Controls.Find("logingFolderTextBox", true)[0]).Text = logingFolder;
+            ((TextBox)m_parentControl.Controls.Find("logingFolderTextBox", true)[0]).Text = logingFolder;
             ContextService.SetValue(Constant.NameLogingFolder, logingFolder);
 
         }

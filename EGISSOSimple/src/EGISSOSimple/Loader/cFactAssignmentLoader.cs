@@ -60,45 +60,43 @@ where he.nrn = :rn
 
                 cmd.CommandText = SelectSql;
                 cmd.Parameters.Add("rn", rnHead);
-                int counter = 0;
                 using (Oracle.ManagedDataAccess.Client.OracleDataReader reader = cmd.ExecuteReader())
                 {
                     while (reader.Read())
                     {
-                        SR1.cFactAssignment prin = new SR1.cFactAssignment();
+                        SR1.cFactAssignment fact = new SR1.cFactAssignment();
                         // Throws if sprn is null; the inner-join on sp.nrn makes that unexpected.
                         long RNSpec = OracleGetData.GetInt64(reader, "sprn").Value;
 
-                        List<SR1.cPerson> ArrayPerson = new cPersonLoader(_oracle).GetListData(RNSpec, true);
-                        counter++;
+                        List<SR1.cPerson> recipients = new cPersonLoader(_oracle).GetListData(RNSpec, true);
 
                         SR1.cPerson cPerson = null;
                         // With zero or several recipients the receiver stays null rather than
                         // picking one.
-                        if (ArrayPerson.Count == 1)
-                            cPerson = ArrayPerson[0];
+                        if (recipients.Count == 1)
+                            cPerson = recipients[0];
 
-                        prin.assignment_info = new cAssignmentInfoLoader(_oracle).GetData(RNSpec);
+                        fact.assignment_info = new cAssignmentInfoLoader(_oracle).GetData(RNSpec);
                         // The same GUID goes into the fact and into the saved pair, which is how a
                         // response record is traced back to its batch line.
                         string curGuid = Guid.NewGuid().ToString();
-                        prin.ID = curGuid;
-                        prin.MSZ_receiver = cPerson;
-                        prin.needsCriteria = new cNeedsCriteriaLoader(_oracle).GetData(RNSpec);
-                        List<SR1.cPerson> ArrayPerson2 = new cPersonLoader(_oracle).GetListData(RNSpec, false);//основание
+                        fact.ID = curGuid;
+                        fact.MSZ_receiver = cPerson;
+                        fact.needsCriteria = new cNeedsCriteriaLoader(_oracle).GetData(RNSpec);
+                        List<SR1.cPerson> reasonPersons = new cPersonLoader(_oracle).GetListData(RNSpec, false);//основание
                         // Left null instead of an empty array when the line has no grounds
                         // persons.
-                        if (ArrayPerson2.Count > 0)
-                            prin.reason_persons = ArrayPerson2.ToArray();
+                        if (reasonPersons.Count > 0)
+                            fact.reason_persons = reasonPersons.ToArray();
                         if (OracleGetData.GetDateTime(reader, "ddateend").HasValue)
-                            prin.dateFinish = OracleGetData.GetDateTime(reader, "ddateend").Value;
+                            fact.dateFinish = OracleGetData.GetDateTime(reader, "ddateend").Value;
                         if (OracleGetData.GetDateTime(reader, "ddatebegin").HasValue)
-                            prin.dateStart = OracleGetData.GetDateTime(reader, "ddatebegin").Value;
+                            fact.dateStart = OracleGetData.GetDateTime(reader, "ddatebegin").Value;
                         if (OracleGetData.GetDateTime(reader, "ddateorder").HasValue)
-                            prin.decision_date = OracleGetData.GetDateTime(reader, "ddateorder").Value;
-                        prin.LMSZID = OracleGetData.GetString(reader, "LMSZID");
-                        prin.categoryID = OracleGetData.GetString(reader, "CategoryId");
-                        prin.OSZCode = OracleGetData.GetString(reader, "agnabbr");
+                            fact.decision_date = OracleGetData.GetDateTime(reader, "ddateorder").Value;
+                        fact.LMSZID = OracleGetData.GetString(reader, "LMSZID");
+                        fact.categoryID = OracleGetData.GetString(reader, "CategoryId");
+                        fact.OSZCode = OracleGetData.GetString(reader, "agnabbr");
 
 
                         // Сохранение фактов назначения, выгруженных в пачку 
@@ -110,7 +108,7 @@ where he.nrn = :rn
                             }
                         );
                         // Сохранение фактов назначения, выгруженных в пачку END
-                        ListResult.Add(prin);
+                        ListResult.Add(fact);
                     }
                 }
             }

@@ -11,18 +11,18 @@ namespace UpdateBaseConsole.Events
         /// <summary>
         /// Set once in the constructor and never changed.
         /// </summary>
-        private readonly State m_staty;
+        private readonly State m_state;
 
         public StateEventArgs(State e)
         {
-            m_staty = e;
+            m_state = e;
         }
 
         public State RealState
         {
             get
             {
-                return m_staty;
+                return m_state;
             }
         }
     }
