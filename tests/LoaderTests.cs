@@ -20,7 +20,7 @@ namespace DRASATEC.Tests
         [Fact]
         public void BuildsPackageFromTheBatchLines()
         {
-            ContextService.SetValue("pakagesender", "OSZ1-sender");
+            ContextService.SetValue(Constant.NamePakageSender, "OSZ1-sender");
             var pack = new cAssigmentReqPackLoader(new Update().GetConnect()).GetData(1);
 
             Assert.Equal("OSZ1-sender", pack.p10_packinf.p11_pakagesender);
@@ -51,7 +51,7 @@ namespace DRASATEC.Tests
             Assert.Null(unknownDoc.passportRF ?? (object)unknownDoc.residencePermitRF ?? unknownDoc.foreignPassport);
 
             // The shared list pairs each line with the ID of its fact
-            var records = (List<ResultOracleData>)ContextService.GetValue("collectionrecord");
+            var records = (List<ResultOracleData>)ContextService.GetValue(Constant.NameCollectionRecord);
             Assert.Equal(fact.ID, records.Single(r => r.Rn == 11).ID);
             Assert.Equal(other.ID, records.Single(r => r.Rn == 12).ID);
         }
